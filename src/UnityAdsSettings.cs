@@ -1,0 +1,26 @@
+using UnityEngine;
+
+public class UnityAdsSettings : ScriptableObject
+{
+    public const string defaultIosGameId = "YOUR_IOS_GAME_ID";
+    public const string defaultAndroidGameId = "YOUR_ANDROID_GAME_ID";
+
+    public string iosGameId;
+    public string androidGameId;
+
+    public bool showInfoLogs;
+    public bool showDebugLogs;
+    public bool enableTestMode = true;
+    public bool showWarningLogs = true;
+    public bool showErrorLogs = true;
+
+	/// <summary>
+	/// Seeds both game ids with the default constants, so a new asset holds them until they are
+	/// set.
+	/// </summary>
+	public UnityAdsSettings ()
+	{
+        iosGameId = defaultIosGameId;
+        androidGameId = defaultAndroidGameId;
+    }
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class gameEndRestart : MonoBehaviour {
+
+	public void loadMainMenuNow () {
+		Application.LoadLevel ("mainMenu_v1");
+	}
+}
