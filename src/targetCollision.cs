@@ -160,7 +160,7 @@ public class targetCollision : MonoBehaviour
             bulletHasHit = 0;
         }
 
-        if (col == "bulletStandard" || col == "bulletTwister" || col == "bulletBoomer" || col == "bulletStrongman" || col == "bulletNinja" || col == "bulletSplit" || col == "bulletSplit2" || col == "bulletExplosive")
+        if (col == "bulletStandard" || col == "bulletTwister" || col == "bulletBoomer" || col == "bulletStrongman" || col == "bulletNinja" || col == "bulletSplit" || col == "bulletSplit2" || col == "bulletExploding")
         {
             if (hasCollidedGround == false)
             {

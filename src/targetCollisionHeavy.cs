@@ -183,7 +183,7 @@ public class targetCollisionHeavy : MonoBehaviour {
 			|| col == "bulletNinja"
 			|| col == "bulletSplit"
 			|| col == "bulletSplit2"
-			|| col == "bulletExplosive";
+			|| col == "bulletExploding";
 			
 		
 			

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class jointCount : MonoBehaviour {
+
+	[Header ("Shark joints still to break")]
+	public int jointsToBreak = 4;
+}

@@ -1,0 +1,30 @@
+// Stand-in for the touch-gesture package (Gesture, SwipeInfo, SwipeDetector): a small working
+// replacement. The host raises a swipe through a SwipeDetector as the touch screen would, and the
+// detector works out the swipe's direction and speed and sends it to Gesture.onSwipeE. Not the package.
+using UnityEngine;
+
+public class SwipeInfo
+{
+	public Vector2 startPoint;
+	public Vector2 endPoint;
+	public Vector2 direction;
+	public float speed;
+}
+
+public static class Gesture
+{
+	public delegate void SwipeHandler (SwipeInfo sw);
+	public static event SwipeHandler onSwipeE;
+
+	internal static void Swiped (SwipeInfo sw) { if (onSwipeE != null) onSwipeE (sw); }
+}
+
+public class SwipeDetector : MonoBehaviour
+{
+	/// <summary>A finger moving from start to end on the screen, in pixels, over the seconds given.</summary>
+	public void Swipe (Vector2 start, Vector2 end, float seconds)
+	{
+		Vector2 move = end - start;
+		Gesture.Swiped (new SwipeInfo { startPoint = start, endPoint = end, direction = move.normalized, speed = move.magnitude / seconds });
+	}
+}
