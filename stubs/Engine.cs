@@ -326,6 +326,24 @@ namespace UnityEngine
 		/// <summary>Makes the object an asset (a prefab): outside the scene, found and run only as clones.</summary>
 		public static GameObject Prefab (GameObject go) { go.isAsset = true; return go; }
 
+		/// <summary>Fills the script's unset public references to engine parts with blank placeholders named
+		/// after the field: clips, textures, objects and engine components on objects of their own.
+		/// References to the game's own scripts are left for the host to set.</summary>
+		public static T Placeholders<T> (T script) where T : Component
+		{
+			foreach (FieldInfo f in script.GetType ().GetFields (BindingFlags.Instance | BindingFlags.Public)) {
+				Type t = f.FieldType;
+				if (f.GetValue (script) != null) continue;
+				if (t == typeof (AudioClip)) f.SetValue (script, new AudioClip (f.Name));
+				else if (t == typeof (Texture)) f.SetValue (script, new Texture (f.Name));
+				else if (t == typeof (GameObject)) f.SetValue (script, new GameObject (f.Name));
+				else if (t == typeof (Transform)) f.SetValue (script, new GameObject (f.Name).transform);
+				else if (typeof (Component).IsAssignableFrom (t) && t.Assembly == typeof (Engine).Assembly)
+					f.SetValue (script, new GameObject (f.Name).AddComponent (t));
+			}
+			return script;
+		}
+
 		/// <summary>Clears everything between runs: objects, timers, time, prefs, sounds and tweens.</summary>
 		public static void Reset ()
 		{

@@ -289,7 +289,7 @@ namespace UnityEngine
 		public static void LoadLevel (string name)
 		{
 			Action build;
-			if (!Engine.scenes.TryGetValue (name, out build)) {
+			if (name == null || !Engine.scenes.TryGetValue (name, out build)) {
 				Console.Error.WriteLine ("Scene '" + name + "' couldn't be loaded: no builder is registered for it");
 				return;
 			}
