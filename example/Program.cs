@@ -57,6 +57,8 @@ static class Program
 			var target = Engine.Placeholders (tin.AddComponent<targetCollision> ());
 			target.tinRigidBody = tin.AddComponent<Rigidbody> ();
 		}
+		var ground = Engine.Placeholders (new GameObject ("ground") { tag = "ground" }.AddComponent<groundCollision> ());
+		ground.gameObject.AddComponent<AudioSource> ();
 		var bandit = Engine.Placeholders (new GameObject ("bandit").AddComponent<destroyThis> ());
 		bandit.lManager = lManager;
 		bandit.gameObject.AddComponent<AudioSource> ();
@@ -100,7 +102,8 @@ static class Program
 			tin.SendMessage ("OnCollisionEnter", new Collision (bullet, tin.transform.position - Vector3.forward * 0.5f, -Vector3.forward));
 			gun.eFireSafetyOn ("standard");
 			Engine.Frames (20);
-			Say (tin.name + " hit: score " + controller.GetComponent<levelManager> ().oScore + ", tin moving at " + tin.GetComponent<Rigidbody> ().velocity);
+			tin.SendMessage ("OnCollisionEnter", new Collision (GameObject.Find ("ground"), tin.transform.position, Vector3.up));
+			Say (tin.name + " hit, fell on the ground: score " + controller.GetComponent<levelManager> ().oScore + ", tin moving at " + tin.GetComponent<Rigidbody> ().velocity);
 		}
 		GameObject.Find ("bandit").SendMessage ("banditSaved");
 		Engine.Frames (70);

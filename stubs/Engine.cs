@@ -28,12 +28,6 @@ namespace UnityEngine
 
 		internal Object Copy () { return (Object)MemberwiseClone (); }
 
-		public static T Instantiate<T> (T original) where T : Object
-		{
-			GameObject source = original is Component ? ((Component)(Object)original).gameObject : (GameObject)(Object)original;
-			return Instantiate (original, source.transform.position, source.transform.rotation);
-		}
-
 		/// <summary>Clones the object's whole hierarchy and its components; references inside the
 		/// hierarchy point at the clone's parts, as in the engine.</summary>
 		public static T Instantiate<T> (T original, Vector3 position, Quaternion rotation) where T : Object
@@ -70,8 +64,6 @@ namespace UnityEngine
 		internal bool isAsset;
 		internal readonly List<Component> components = new List<Component> ();
 		public Transform transform { get; private set; }
-
-		public GameObject () : this ("New Game Object") { }
 
 		public GameObject (string name)
 		{
@@ -173,7 +165,7 @@ namespace UnityEngine
 		}
 	}
 
-	public class Transform : Component, IEnumerable
+	public class Transform : Component
 	{
 		Vector3 localPos;
 		Quaternion localRot = Quaternion.identity;
@@ -214,9 +206,7 @@ namespace UnityEngine
 		}
 
 		public int childCount { get { return children.Count; } }
-		public Transform GetChild (int index) { return children[index]; }
 		public void DetachChildren () { foreach (Transform c in children.ToArray ()) c.parent = null; }
-		public IEnumerator GetEnumerator () { return children.ToArray ().GetEnumerator (); }
 
 		internal void CopyPose (Transform from) { localPos = from.localPos; localRot = from.localRot; }
 	}
@@ -354,6 +344,7 @@ namespace UnityEngine
 			PlayerPrefs.DeleteAll ();
 			AudioSource.log.Clear ();
 			Application.loadedLevelName = "";
+			Application.quitRequested = false;
 			DG.Tweening.DOTween.tweens.Clear ();
 		}
 

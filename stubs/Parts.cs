@@ -36,7 +36,6 @@ namespace UnityEngine
 	public class Collider : Component
 	{
 		public bool enabled = true;
-		public bool isTrigger;
 	}
 
 	public class SphereCollider : Collider
@@ -55,7 +54,6 @@ namespace UnityEngine
 		public Vector3 angularVelocity;
 		public float mass = 1f;
 		public float maxAngularVelocity = 7f;
-		public bool isKinematic;
 
 		static Vector3 Change (Vector3 f, float mass, ForceMode mode)
 		{
@@ -99,7 +97,6 @@ namespace UnityEngine
 
 		internal void Step (float dt)
 		{
-			if (isKinematic) return;
 			transform.position += velocity * dt;
 			if (angularVelocity.sqrMagnitude > 0)
 				transform.rotation = Quaternion.AngleAxis (angularVelocity.magnitude * dt * 57.29578f, angularVelocity) * transform.rotation;
@@ -197,15 +194,12 @@ namespace UnityEngine
 	public struct AnimatorStateInfo
 	{
 		public float normalizedTime;
-		public string name;
-		public bool IsName (string state) { return state == name; }
 	}
 
-	/// <summary>Parameters and one playing state whose normalized time advances with game time (one second a loop).</summary>
+	/// <summary>Parameters, and the playing state's normalized time, which advances with game time (one second a loop).</summary>
 	public class Animator : Behaviour
 	{
 		Dictionary<string, object> parameters = new Dictionary<string, object> ();
-		string state = "";
 		float time;
 		public float speed = 1f;
 		public RuntimeAnimatorController runtimeAnimatorController;
@@ -220,9 +214,9 @@ namespace UnityEngine
 		public int GetInteger (string name) { object v; return parameters.TryGetValue (name, out v) ? (int)v : 0; }
 		public float GetFloat (string name) { object v; return parameters.TryGetValue (name, out v) ? (float)v : 0f; }
 
-		public void Play (string stateName, int layer, float normalizedTime) { state = stateName; time = normalizedTime; }
+		public void Play (string stateName, int layer, float normalizedTime) { time = normalizedTime; }
 
-		public AnimatorStateInfo GetCurrentAnimatorStateInfo (int layer) { return new AnimatorStateInfo { normalizedTime = time, name = state }; }
+		public AnimatorStateInfo GetCurrentAnimatorStateInfo (int layer) { return new AnimatorStateInfo { normalizedTime = time }; }
 
 		internal void Advance (float dt) { if (enabled) time += dt * speed; }
 	}
