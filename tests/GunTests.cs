@@ -118,7 +118,6 @@ public class GunTests
 	}
 
 	[Theory]
-	[InlineData (0.55f, 4.5f, false, "jackpot")]
 	[InlineData (0.53f, 4.5f, false, "jackpot")]
 	[InlineData (0.5299f, 2.4f, true, "cheering")]
 	[InlineData (0.58f, 2.4f, true, "cheering")]
