@@ -356,11 +356,18 @@ namespace UnityEngine
 
 	public class Material : Object
 	{
-		readonly Dictionary<string, Vector2> offsets = new Dictionary<string, Vector2> ();
+		Dictionary<string, Vector2> offsets = new Dictionary<string, Vector2> ();
 		public Texture mainTexture;
 		public Color color = Color.white;
 		public void SetTextureOffset (string name, Vector2 value) { offsets[name] = value; }
 		public Vector2 GetTextureOffset (string name) { Vector2 v; return offsets.TryGetValue (name, out v) ? v : Vector2.zero; }
+
+		internal Material Clone ()
+		{
+			var copy = (Material)Copy ();
+			copy.offsets = new Dictionary<string, Vector2> (offsets);
+			return copy;
+		}
 	}
 
 	public class Renderer : Component
@@ -368,7 +375,7 @@ namespace UnityEngine
 		public bool enabled = true;
 		public Material[] materials = { new Material () };
 		public Material material { get { return materials[0]; } set { materials[0] = value; } }
-		internal override void Cloned () { materials = materials.Select (m => (Material)m.Copy ()).ToArray (); }
+		internal override void Cloned () { materials = materials.Select (m => m.Clone ()).ToArray (); }
 	}
 
 	public class MeshRenderer : Renderer { }
