@@ -6,7 +6,6 @@ using UnityEngine;
 public class SwipeInfo
 {
 	public Vector2 startPoint;
-	public Vector2 endPoint;
 	public Vector2 direction;
 	public float speed;
 }
@@ -25,6 +24,6 @@ public class SwipeDetector : MonoBehaviour
 	public void Swipe (Vector2 start, Vector2 end, float seconds)
 	{
 		Vector2 move = end - start;
-		Gesture.Swiped (new SwipeInfo { startPoint = start, endPoint = end, direction = move.normalized, speed = move.magnitude / seconds });
+		Gesture.Swiped (new SwipeInfo { startPoint = start, direction = move.normalized, speed = move.magnitude / seconds });
 	}
 }

@@ -119,7 +119,6 @@ namespace UnityEngine
 		}
 		public GameObject gameObject { get; private set; }
 		public Transform transform { get { return gameObject.transform; } }
-		public Collider collider { get { return gameObject.GetComponent<Collider> (); } }
 		public ContactPoint[] contacts { get; private set; }
 	}
 
@@ -129,7 +128,6 @@ namespace UnityEngine
 		public Vector3 point;
 		public Vector3 normal;
 		public Collider collider;
-		public Transform transform { get { return collider.transform; } }
 	}
 
 	/// <summary>Queries over the enabled sphere colliders of active objects; no collision detection.</summary>
@@ -223,21 +221,17 @@ namespace UnityEngine
 
 	// ---------- audio ----------
 
-	/// <summary>Plays nothing aloud: keeps a record of the clips played, here and in the shared log.</summary>
+	/// <summary>Plays nothing aloud: keeps a record of the clips played in the shared log.</summary>
 	public class AudioSource : Behaviour
 	{
 		public static readonly List<string> log = new List<string> ();
-		public List<AudioClip> played = new List<AudioClip> ();
 		float busyUntil;
-
-		internal override void Cloned () { played = new List<AudioClip> (); }
 
 		public bool isPlaying { get { return Time.realtimeSinceStartup < busyUntil; } }
 
 		public void PlayOneShot (AudioClip clip)
 		{
 			if (clip == null) return;
-			played.Add (clip);
 			log.Add (clip.name);
 			busyUntil = Math.Max (busyUntil, Time.realtimeSinceStartup + clip.length);
 		}
