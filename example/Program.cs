@@ -94,7 +94,6 @@ static class Program
 		var tins = new[] { "tin0", "tin1" }.Select (GameObject.Find).ToArray ();
 		foreach (GameObject tin in tins) {
 			gun.firebullet (0);
-			Engine.Frames (15);
 			gun.eFireSafetyOff ("standard");
 			Engine.Frames (20);
 			Say ("fired a bullet: game speed " + Time.timeScale.ToString ("0.0"));

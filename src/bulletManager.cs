@@ -1,8 +1,9 @@
 using UnityEngine;
 
 /// <summary>
-/// The six-chamber gun. Each shot spawns the chosen bullet named bullet0 to bullet5 in turn, then
-/// the chamber turns; an empty gun reloads all six. No shot fires until either is done.
+/// The six-chamber gun. Each shot spawns the chosen bullet named bullet0 to bullet5 in turn on the
+/// bullet's path, then the chamber turns; an empty gun reloads all six. No shot fires until either
+/// is done. gunLoaded says the gun still holds bullets: false from the last shot until the reload.
 /// </summary>
 public class bulletManager : MonoBehaviour {
 
@@ -21,18 +22,22 @@ public class bulletManager : MonoBehaviour {
 	public bool sloMoOn;
 	public float splitBulletAngle;
 	private soundManager sManager;
+	private enableFire eFire;
+	private bool chamberTurning;
 
 	void Awake () {
 		sManager = GetComponent<soundManager>();
+		eFire = GetComponent<enableFire>();
 	}
 
 	public void fireBullet (int bulletType) {
-		if (!gunLoaded) {
+		if (!gunLoaded || chamberTurning) {
 			print ("gun not loaded");
 			return;
 		}
 		GameObject bullet = Instantiate (bulletPrefabs[bulletType], muzzle.position, muzzle.rotation) as GameObject;
 		bullet.name = "bullet" + bulletsFired;
+		bullet.transform.parent = eFire.bPath;
 		bullet.GetComponent<Rigidbody>().AddForce (muzzle.forward * bulletSpeed, ForceMode.VelocityChange);
 		sManager.gunShot ();
 
@@ -42,16 +47,17 @@ public class bulletManager : MonoBehaviour {
 			bulletsFired = 0;
 		}
 		bulletsInChamber = bulletsInChamber - 1;
-		gunLoaded = false;
 		if (bulletsInChamber == 0) {
+			gunLoaded = false;
 			Invoke ("reloadGun", fullReloadSpeed);
 		} else {
+			chamberTurning = true;
 			Invoke ("chamberTurned", barrelSpinSpeed);
 		}
 	}
 
 	void chamberTurned () {
-		gunLoaded = true;
+		chamberTurning = false;
 	}
 
 	void reloadGun () {

@@ -34,7 +34,8 @@ public class bulletTime : MonoBehaviour {
 	}
 
 	void Update () {
-		if (slowingDown) {
+		// A speed already below the target (the pause menu's 0) is left as it is until it rises again.
+		if (slowingDown && BulSpeedCurrent > slowSpeed) {
 			// Real time, since the game time slows with it.
 			BulSpeedCurrent = BulSpeedCurrent - slowRate * Time.unscaledDeltaTime;
 			if (BulSpeedCurrent <= slowSpeed) {

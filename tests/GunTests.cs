@@ -53,6 +53,9 @@ public class GunTests
 		Object.Destroy (GameObject.Find ("bullet0"));
 		gun.firebullet (0);
 		Assert.Null (GameObject.Find ("bullet0"));
+		gun.eFireSafetyOff ("standard");
+		Engine.Frames (20, 0.02f);
+		Assert.False (bManager.sloMoOn);
 
 		Engine.Frames (50, 0.02f);
 		Assert.Equal (6, bManager.bulletsInChamber);
@@ -67,14 +70,12 @@ public class GunTests
 		eFire.breakFromParent = true;
 		eFire.joystick01.SetActive (false);
 		gun.firebullet (0);
-		GameObject.Find ("bullet0").transform.parent = eFire.bPath;
-		Engine.Frames (10, 0.02f);
-
 		gun.eFireSafetyOff ("standard");
 		Engine.Frames (20, 0.02f);
 		Assert.Equal (0.2f, Time.timeScale, 3);
 		Assert.True (World.Get<bulletManager> ().sloMoOn);
 		Assert.True (eFire.joystick01.activeSelf);
+		Assert.Same (eFire.bPath, GameObject.Find ("bullet0").transform.parent);
 
 		gun.eFireSafetyOn ("standard");
 		Engine.Frames (1);

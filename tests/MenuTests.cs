@@ -165,9 +165,10 @@ public class MenuTests
 		World.Scene (() => Engine.scenes["stage1_3"] = () => reloads++);
 		Application.loadedLevelName = "stage1_3";
 		var bTime = World.Get<bulletTime> ();
-		bTime.BulSpeedCurrent = 0.2f;
+		bTime.startBulletTime (0.2f, 0.2f);
+		Engine.Frames (3);
 		Menu.pauseGame ();
-		Engine.Frames (1);
+		Engine.Frames (30);
 		Assert.Equal (0f, Time.timeScale);
 		Assert.True (Menu.menuInteraction.enabled);
 		Assert.False (Menu.gameInteraction.enabled);
@@ -176,7 +177,7 @@ public class MenuTests
 		Assert.Equal (0f, bTime.BulSpeedCurrent);
 		Menu.resumeGame ();
 		Menu.resumeGameSpeed ();
-		Engine.Frames (1);
+		Engine.Frames (20);
 		Assert.Equal (0.2f, Time.timeScale, 3);
 		Assert.False (Menu.menuInteraction.enabled);
 		Assert.True (Menu.gameInteraction.enabled);
