@@ -300,6 +300,7 @@ namespace UnityEngine
 		internal static readonly List<KeyValuePair<MonoBehaviour, IEnumerator>> coroutines = new List<KeyValuePair<MonoBehaviour, IEnumerator>> ();
 		static readonly List<Timer> timers = new List<Timer> ();
 		static int loading;
+		static double fixedLeft;
 
 		/// <summary>Scene builders by name, used by Application.LoadLevel.</summary>
 		public static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action> ();
@@ -340,7 +341,7 @@ namespace UnityEngine
 		{
 			foreach (GameObject go in objects.ToArray ()) go.DestroyTree ();
 			objects.Clear (); coroutines.Clear (); timers.Clear (); scenes.Clear ();
-			Time.timeScale = 1; Time.time = 0;
+			Time.timeScale = 1; Time.time = 0; fixedLeft = 0;
 			PlayerPrefs.DeleteAll ();
 			AudioSource.log.Clear ();
 			Application.loadedLevelName = "";
@@ -348,8 +349,8 @@ namespace UnityEngine
 			DG.Tweening.DOTween.tweens.Clear ();
 		}
 
-		/// <summary>Runs frames of the given length in seconds: Start, FixedUpdate and physics,
-		/// Update, timers, coroutines, tweens and animators, LateUpdate.</summary>
+		/// <summary>Runs frames of the given length in seconds: Start, FixedUpdate and physics once per
+		/// Time.fixedDeltaTime of game time, Update, timers, coroutines, tweens and animators, LateUpdate.</summary>
 		public static void Frames (int count, float seconds = 1f / 60f)
 		{
 			for (int i = 0; i < count; i++) {
@@ -359,8 +360,10 @@ namespace UnityEngine
 				Time.realtimeSinceStartup += seconds;
 				foreach (MonoBehaviour mb in Live ())
 					if (!mb.started && mb.enabled) { mb.started = true; Call (mb, "Start", null); }
-				Each ("FixedUpdate");
-				foreach (Rigidbody rb in Bodies ()) rb.Step (Time.deltaTime);
+				for (fixedLeft += Time.deltaTime; fixedLeft >= Time.fixedDeltaTime; fixedLeft -= Time.fixedDeltaTime) {
+					Each ("FixedUpdate");
+					foreach (Rigidbody rb in Bodies ()) rb.Step (Time.fixedDeltaTime);
+				}
 				Each ("Update");
 				foreach (Timer t in timers.ToArray ())
 					if (t.due <= Time.time) {

@@ -21,13 +21,13 @@ namespace GooglePlayGames
 	public class PlayGamesPlatform : ISocialPlatform, ILocalUser
 	{
 		public static bool DebugLogEnabled;
-		public static PlayGamesPlatform Instance { get; private set; }
+		static PlayGamesPlatform instance;
+		public static PlayGamesPlatform Instance { get { return instance ?? (instance = new PlayGamesPlatform ()); } }
 
-		public static void InitializeInstance (BasicApi.PlayGamesClientConfiguration configuration) { Instance = new PlayGamesPlatform (); }
+		public static void InitializeInstance (BasicApi.PlayGamesClientConfiguration configuration) { instance = new PlayGamesPlatform (); }
 
 		public static PlayGamesPlatform Activate ()
 		{
-			if (Instance == null) Instance = new PlayGamesPlatform ();
 			Social.Active = Instance;
 			return Instance;
 		}

@@ -84,12 +84,15 @@ namespace UnityEngine
 			AddTorque (Vector3.Cross (position - transform.position, force), mode);
 		}
 
-		/// <summary>Pushes away from the explosion (lowered by upwardsModifier), fading to nothing at the radius.</summary>
+		/// <summary>Pushes away from the explosion (lowered by upwardsModifier), fading to nothing at the radius,
+		/// which is measured to the nearest point of the body's sphere collider.</summary>
 		public void AddExplosionForce (float explosionForce, Vector3 explosionPosition, float explosionRadius, float upwardsModifier = 0f, ForceMode mode = ForceMode.Force)
 		{
 			Vector3 from = explosionPosition - Vector3.up * upwardsModifier;
 			Vector3 offset = transform.position - from;
-			float distance = Vector3.Distance (transform.position, explosionPosition);
+			SphereCollider body = GetComponent<SphereCollider> ();
+			float distance = body == null ? Vector3.Distance (transform.position, explosionPosition)
+				: Math.Max (0f, Vector3.Distance (body.worldCenter, explosionPosition) - body.radius);
 			if (explosionRadius > 0 && distance > explosionRadius) return;
 			float falloff = explosionRadius > 0 ? 1f - distance / explosionRadius : 1f;
 			AddForce ((offset.sqrMagnitude > 0 ? offset.normalized : Vector3.up) * explosionForce * falloff, mode);

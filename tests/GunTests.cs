@@ -104,18 +104,21 @@ public class GunTests
 		steer.Joystick.horizontal = 1;
 		push.Joystick.vertical = 1;
 		spin.Joystick.horizontal = -1;
-		Engine.Frames (10, 0.1f);
+		Engine.Frames (60);
 		Assert.Equal (7f, steer.transform.position.x, 3);
-		Assert.Equal (0.4f, push.GetComponent<Rigidbody> ().velocity.y, 3);
+		Assert.Equal (2f, push.GetComponent<Rigidbody> ().velocity.y, 3);
+		Engine.Frames (50, 0.02f);
+		Assert.Equal (4f, push.GetComponent<Rigidbody> ().velocity.y, 3);
 		Assert.True (spin.GetComponent<Rigidbody> ().angularVelocity.z < 0);
 		Assert.Equal (350f, World.Get<bulletManager> ().splitBulletAngle, 2);
 
 		World.Get<bulletManager> ().sloMoOn = true;
 		World.Get<bulletTime> ().BulSpeedCurrent = 0.2f;
 		Engine.Frames (1);
-		float x = steer.transform.position.x;
-		Engine.Frames (10, 0.1f);
+		float x = steer.transform.position.x, y = push.GetComponent<Rigidbody> ().velocity.y;
+		Engine.Frames (60);
 		Assert.Equal (x + 2f, steer.transform.position.x, 3);
+		Assert.Equal (y + 0.4f, push.GetComponent<Rigidbody> ().velocity.y, 3);
 	}
 
 	[Theory]

@@ -214,14 +214,16 @@ public class MenuTests
 	public void SignInSavesItAndSwapsTheButtons ()
 	{
 		googleLogin login = null;
-		World.Scene (() => login = World.Add<googleLogin> ("login"));
+		World.Scene (() => { PlayerPrefs.SetInt ("signin", 1); login = World.Add<googleLogin> ("login"); });
+		login.Logout ();
+		Assert.Equal (0, PlayerPrefs.GetInt ("signin"));
+		Assert.True (login.loginButton.activeSelf);
+		Assert.False (login.logoutButton.activeSelf);
 		login.Login ();
 		Assert.Equal (1, PlayerPrefs.GetInt ("signin"));
 		Assert.False (login.loginButton.activeSelf);
 		Assert.True (login.logoutButton.activeSelf);
 		login.Logout ();
-		Assert.Equal (0, PlayerPrefs.GetInt ("signin"));
-		Assert.True (login.loginButton.activeSelf);
 		Assert.False (Social.localUser.authenticated);
 	}
 }

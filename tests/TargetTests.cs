@@ -151,11 +151,11 @@ public class TargetTests
 			fence.gameObject.AddComponent<AudioSource> ();
 			ground = World.Add<groundCollision> ("ground");
 			ground.gameObject.AddComponent<AudioSource> ();
-			near = World.Body ("near", new Vector3 (0, 0, -0.4f));
+			near = World.Body ("near", new Vector3 (0, 0, -1.1f));
 		});
 		Vector3 camera = Camera.main.transform.position;
 		World.Hit (fence, World.Body ("e", Vector3.zero, "bulletExploding"));
-		Assert.True (near.GetComponent<Rigidbody> ().velocity.z > 0);
+		Assert.True (near.GetComponent<Rigidbody> ().velocity.z < 0);
 		Engine.Frames (3);
 		Assert.NotEqual (camera, Camera.main.transform.position);
 		Engine.Frames (40);
