@@ -138,9 +138,13 @@ public class crossHairPosition : MonoBehaviour
                     movingCenter.DOLocalMoveZ(zD, 0.5f);
                 }
                 // Red only for target tags on the straight ray. A non-target hit on this ray
-                // leaves the texture as it was.
+                // sets it back to normal.
                 movingCenter.GetComponent<Renderer>().material.mainTexture = redTexture;
 
+            }
+            else
+            {
+                movingCenter.GetComponent<Renderer>().material.mainTexture = normTexture;
             }
         }
         else

@@ -55,8 +55,8 @@ public class destroyThis : MonoBehaviour {
 		audio = GetComponent<AudioSource>();
 		if (audio.isPlaying){
 			audio.Stop();
-			audio.PlayOneShot (nedDie);
 		}
+		audio.PlayOneShot (nedDie);
 	}
 	
 	public void nedCrushedFX () {
@@ -67,7 +67,7 @@ public class destroyThis : MonoBehaviour {
 		audio = GetComponent<AudioSource>();
 		if (audio.isPlaying){
 			audio.Stop();
-			audio.PlayOneShot (nedThankingyou);
 		}
+		audio.PlayOneShot (nedThankingyou);
 	}
 }

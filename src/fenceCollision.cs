@@ -147,8 +147,6 @@ public class fenceCollision : MonoBehaviour
             Instantiate(shotPrefabStrong, pos, rot);
             Instantiate(explodePrefab, pos, rot);
 
-            GetComponent<AudioSource>().PlayOneShot(explosionGood);
-
             Destroy(collision.gameObject);
 
             force.x = force.x + bCharacters.sideForceExploding + sideForce;
@@ -219,9 +217,9 @@ public class fenceCollision : MonoBehaviour
             slowMoComp = 1.0f;
         }
 
-        // explodePower is a field, so each explosion on this fence multiplies it again. Example:
-        // 25 becomes 200, then 1600 with a factor of 8.
-        explodePower = explodePower * slowMoComp;
+        // The compensated power is kept for this explosion only. Example: 25 becomes 200 with a
+        // factor of 8.
+        expPow = expPow * slowMoComp;
 
         Vector3 explodePos = pos;
         // Get nearby objects
@@ -236,7 +234,7 @@ public class fenceCollision : MonoBehaviour
             // Only colliders with a Rigidbody are pushed. Several colliders on one body each add
             // force. Lift comes from explodeUpwards, which is 0 unless set.
             if (col && col.GetComponent<Rigidbody>())
-                col.GetComponent<Rigidbody>().AddExplosionForce(explodePower, explodePos, explodeRadius, explodeUpwards);
+                col.GetComponent<Rigidbody>().AddExplosionForce(expPow, explodePos, explodeRadius, explodeUpwards);
         }
     }
 }

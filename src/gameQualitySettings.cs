@@ -65,6 +65,7 @@ public class gameQualitySettings : MonoBehaviour {
 		PlayerPrefs.SetFloat ("screenResReduction", resolutionReductionLow);
 		PlayerPrefs.Save ();
 		truck = GameObject.Find ("truckMain");
+		dustStorm = GameObject.Find ("Dust Storm");
 
 		if (dustStorm != null){
 			dustStorm.SetActive (false);

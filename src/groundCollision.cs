@@ -144,8 +144,8 @@ public class groundCollision : MonoBehaviour
             slowMoComp = 1.0f;
         }
 
-        // Compounds per explosion because explodePower is a field.
-        explodePower = explodePower * slowMoComp;
+        // The compensated power is kept for this explosion only.
+        expPow = expPow * slowMoComp;
 
         GetComponent<AudioSource>().PlayOneShot(explosionGood);
 
@@ -162,7 +162,7 @@ public class groundCollision : MonoBehaviour
             // The search uses explodeRadius but falloff uses canExplodeRadius. With the defaults,
             // objects are found within 0.2 and force fades out to 1.0.
             if (col && col.GetComponent<Rigidbody>())
-                col.GetComponent<Rigidbody>().AddExplosionForce(explodePower, explodePos, canExplodeRadius, explodeUpwards);
+                col.GetComponent<Rigidbody>().AddExplosionForce(expPow, explodePos, canExplodeRadius, explodeUpwards);
         }
     }
 }

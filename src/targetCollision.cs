@@ -188,9 +188,9 @@ public class targetCollision : MonoBehaviour
         if (explosive == false && collision.gameObject.tag == "ground")
         {
             playSoundGroundHit();
-            if (collision.transform.parent != null)
+            if (this.transform.parent != null)
             {
-                collision.transform.parent = null;
+                this.transform.parent = null;
             }
         }
 
@@ -717,7 +717,7 @@ public class targetCollision : MonoBehaviour
         if (speedCompensate < 1.0f)
             speedCompensate = 1.0f;
 
-        explosivePower = explosivePower * speedCompensate;
+        float power = explosivePower * speedCompensate;
 
         Vector3 explosionPos = transform.position;
         // Neighbours are picked within CanExplodeRadius, but the push below falls off over
@@ -729,7 +729,7 @@ public class targetCollision : MonoBehaviour
             // Objects named "targetSpot" are neither pushed nor unparented by this blast.
             if (hit && hit.GetComponent<Rigidbody>() && hit.name != "targetSpot")
             {
-                hit.GetComponent<Rigidbody>().AddExplosionForce(explosivePower, explosionPos, explosiveRadius, explosiveUpwards);
+                hit.GetComponent<Rigidbody>().AddExplosionForce(power, explosionPos, explosiveRadius, explosiveUpwards);
                 // Unparenting lets the pushed body fly free instead of being held by whatever it
                 // was attached to.
                 hit.GetComponent<Transform>().parent = null;
@@ -751,7 +751,7 @@ public class targetCollision : MonoBehaviour
         if (speedCompensate < 1.0f)
             speedCompensate = 1.0f;
 
-        explosivePower = explosivePower * speedCompensate;
+        float power = explosivePower * speedCompensate;
 
         Vector3 explosionPos = transform.position;
         Collider[] colliders = Physics.OverlapSphere(explosionPos, CanExplodeRadius);
@@ -761,7 +761,7 @@ public class targetCollision : MonoBehaviour
         {
             if (hit && hit.GetComponent<Rigidbody>())
             {
-                hit.GetComponent<Rigidbody>().AddExplosionForce(explosivePower, explosionPos, explosiveRadius, explosiveUpwards);
+                hit.GetComponent<Rigidbody>().AddExplosionForce(power, explosionPos, explosiveRadius, explosiveUpwards);
             }
         }
     }

@@ -799,7 +799,7 @@ void OnCollisionEnter(Collision collision){
 		if(bulSpeedDiff < 1){
 			bulSpeedDiff = 1;
 		}
-		explosivePower = explosivePower * bulSpeedDiff;
+		float power = explosivePower * bulSpeedDiff;
 		
 		Vector3 finalPos = gameObject.transform.position;
 		// The bodies are gathered within CanExplodeRadius, but the falloff uses explosiveRadius. A
@@ -807,7 +807,7 @@ void OnCollisionEnter(Collision collision){
 		Collider[] colliders = Physics.OverlapSphere(finalPos, CanExplodeRadius);
 		foreach (Collider col in colliders){
 			if (col && col.GetComponent<Rigidbody>()){
-				col.GetComponent<Rigidbody>().AddExplosionForce(explosivePower, finalPos, explosiveRadius, explosiveUpwards);
+				col.GetComponent<Rigidbody>().AddExplosionForce(power, finalPos, explosiveRadius, explosiveUpwards);
 			}
 		}
 	}
@@ -827,13 +827,13 @@ void OnCollisionEnter(Collision collision){
 		if(bulSpeedDiff < 1){
 			bulSpeedDiff = 1;
 		}
-		explosivePower = explosivePower * bulSpeedDiff;
+		float power = explosivePower * bulSpeedDiff;
 		
 		Vector3 finalPos = gameObject.transform.position;
 		Collider[] colliders = Physics.OverlapSphere(finalPos, CanExplodeRadius);
 		foreach (Collider col in colliders){
 			if (col && col.GetComponent<Rigidbody>()){
-				col.GetComponent<Rigidbody>().AddExplosionForce(explosivePower, finalPos, explosiveRadius, explosiveUpwards);
+				col.GetComponent<Rigidbody>().AddExplosionForce(power, finalPos, explosiveRadius, explosiveUpwards);
 			}
 		}
 	}

@@ -36,6 +36,7 @@ public class MenuTests
 			World.Add<initialQualityCheck> ("gameController2");
 			World.Add<instructionReset> ("instructions");
 			new GameObject ("truckMain");
+			new GameObject ("Dust Storm");
 		});
 		Assert.True (quality.setQualityToggle.togHigh.isOn);
 		Assert.False (quality.setQualityToggle.togMedium.isOn);
@@ -48,6 +49,7 @@ public class MenuTests
 		Assert.Equal (2f, PlayerPrefs.GetFloat ("screenResReduction"));
 		Assert.Equal (0, QualitySettings.GetQualityLevel ());
 		Assert.Null (GameObject.Find ("truckMain"));
+		Assert.Null (GameObject.Find ("Dust Storm"));
 
 		quality.guideToggleOff ();
 		Assert.Equal (1, PlayerPrefs.GetInt ("guideSetting"));

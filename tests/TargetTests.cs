@@ -85,6 +85,7 @@ public class TargetTests
 		GameObject neighbour = World.Body ("neighbour", new Vector3 (0.5f, 1.1f, 8), "tin");
 		tin.explosiveRadius = 2;
 		tin.explosivePower = 10;
+		World.Get<bulletTime> ().BulSpeedCurrent = 0.2f;
 		World.Hit (tin, World.Body ("b", Vector3.zero, "bulletStandard"));
 
 		Assert.False (tin.gameObject.activeSelf);
@@ -96,6 +97,9 @@ public class TargetTests
 		tin.resetTin (true);
 		Assert.True (tin.gameObject.activeSelf);
 		Assert.Equal (new Vector3 (0, 1.1f, 8), tin.transform.position);
+		// The slow-motion compensation strengthens each blast, not the tin's setting.
+		World.Hit (tin, World.Body ("e", Vector3.zero, "bulletExploding"));
+		Assert.Equal (10f, tin.explosivePower);
 	}
 
 	[Fact]
@@ -116,6 +120,14 @@ public class TargetTests
 		World.Hit (heavy, World.Body ("shelf", Vector3.zero, "static"));
 		World.Hit (heavy, World.Body ("e", Vector3.zero, "bulletExploding"));
 		Assert.Equal (100, World.Get<levelManager> ().oScore);
+
+		heavy.explosive = true;
+		heavy.explosivePower = 10;
+		World.Get<bulletTime> ().BulSpeedCurrent = 0.2f;
+		World.Hit (heavy, World.Body ("b", Vector3.zero, "bulletStandard"));
+		heavy.resetTin (true);
+		World.Hit (heavy, World.Body ("e2", Vector3.zero, "bulletExploding"));
+		Assert.Equal (10f, heavy.explosivePower);
 	}
 
 	[Fact]
@@ -160,6 +172,11 @@ public class TargetTests
 		Assert.NotEqual (camera, Camera.main.transform.position);
 		Engine.Frames (40);
 		Assert.Equal (camera, Camera.main.transform.position);
+		World.Get<bulletTime> ().BulSpeedCurrent = 0.2f;
+		World.Hit (fence, World.Body ("e2", Vector3.zero, "bulletExploding"));
+		World.Hit (ground, World.Body ("e3", Vector3.zero, "bulletExploding"));
+		Assert.Equal (25f, fence.explodePower);
+		Assert.Equal (25f, ground.explodePower);
 
 		GameObject explodingTin = World.Body ("xt", Vector3.zero, "explodingTin");
 		World.Hit (ground, explodingTin);
