@@ -35,7 +35,7 @@ public class bulletManager : MonoBehaviour {
 			print ("gun not loaded");
 			return;
 		}
-		GameObject bullet = Instantiate (bulletPrefabs[bulletType], muzzle.position, muzzle.rotation) as GameObject;
+		GameObject bullet = Instantiate (bulletPrefabs[bulletType], muzzle.position, muzzle.rotation);
 		bullet.name = "bullet" + bulletsFired;
 		bullet.transform.parent = eFire.bPath;
 		bullet.GetComponent<Rigidbody>().AddForce (muzzle.forward * bulletSpeed, ForceMode.VelocityChange);

@@ -113,7 +113,7 @@ public class crossHairPosition : MonoBehaviour
                 {
                     // A non-target hit eases back to rest. With the defaults that is 3 - 5.5 =
                     // -2.5 over 2 s.
-                    movingCenter.DOLocalMoveZ((movingCenterRestPos - sightOffset), 2.0f);
+                    movingCenter.DOLocalMoveZ(movingCenterRestPos - sightOffset, 2.0f);
                     movingCenter.GetComponent<Renderer>().material.mainTexture = normTexture;
                 }
             }

@@ -94,7 +94,7 @@ public class fenceCollision : MonoBehaviour
         }
 
 
-        if ((collision.gameObject.tag == "bulletSplit2"))
+        if (collision.gameObject.tag == "bulletSplit2")
         {
             print("split 2 bullet has hit");
             // Find the closest collision point
@@ -114,7 +114,7 @@ public class fenceCollision : MonoBehaviour
 
 
         //for ninja bullet
-        if ((collision.gameObject.tag == "bulletNinja"))
+        if (collision.gameObject.tag == "bulletNinja")
         {
             ContactPoint contact = collision.contacts[0];
             Quaternion rot = Quaternion.FromToRotation(Vector3.up, contact.normal);
@@ -134,7 +134,7 @@ public class fenceCollision : MonoBehaviour
 
         //for exploding bullet
 
-        if ((collision.gameObject.tag == "bulletExploding"))
+        if (collision.gameObject.tag == "bulletExploding")
         {
 
             //get collder detals.

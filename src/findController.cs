@@ -7,7 +7,7 @@ public class findController : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		bManager = (GameObject.Find("gameController")).GetComponent<bulletManager>();
+		bManager = GameObject.Find("gameController").GetComponent<bulletManager>();
 		eFire = bManager.GetComponent<enableFire>();
 		if (bManager != null) {
 			print ("controller found");

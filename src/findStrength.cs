@@ -41,7 +41,7 @@ public class findStrength : MonoBehaviour
             bulletLastFired = 5;
         }
 
-        if ((GameObject.Find("bullet" + bulletLastFired + "/bulletStrong/dev-bulletCharacter/bulletOnly_broadGeorge")) != null)
+        if (GameObject.Find("bullet" + bulletLastFired + "/bulletStrong/dev-bulletCharacter/bulletOnly_broadGeorge") != null)
         {
             print("strong bullet found");
         }

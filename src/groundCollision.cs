@@ -70,7 +70,7 @@ public class groundCollision : MonoBehaviour
 
         //for exploding bullet
 
-        if ((collision.gameObject.tag == "bulletExploding"))
+        if (collision.gameObject.tag == "bulletExploding")
         {
 
             ContactPoint contact = collision.contacts[0];
@@ -92,7 +92,7 @@ public class groundCollision : MonoBehaviour
             explodeTarget(explodeRadius, explodePower, rot, pos);
         }
 
-        if ((collision.gameObject.tag == "explodingTin"))
+        if (collision.gameObject.tag == "explodingTin")
         {
             ContactPoint contact = collision.contacts[0];
             Quaternion rot = Quaternion.FromToRotation(Vector3.up, contact.normal);

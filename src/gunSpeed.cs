@@ -37,7 +37,7 @@ public class gunSpeed : MonoBehaviour {
 	public float reloadSpeedGold = 0.4f;
 
 	void Awake () {
-		bManager = (GameObject.Find("gameController")).GetComponent<bulletManager>();
+		bManager = GameObject.Find("gameController").GetComponent<bulletManager>();
 		lManager = bManager.GetComponent<levelManager>();
 
 		string stageBronze = PlayerPrefs.GetString ("stage" + lManager.stageNumber + "bronzeUltimate", string.Empty);
@@ -48,11 +48,11 @@ public class gunSpeed : MonoBehaviour {
 			gunParentRenderer.enabled  = false;
 			chamberParentRenderer.enabled = false;
 
-			GameObject tempObject  = Instantiate (goldGun, gunParent.transform.position, gunParent.transform.rotation) as GameObject;
+			GameObject tempObject  = Instantiate (goldGun, gunParent.transform.position, gunParent.transform.rotation);
 			Vector3 pos = chamberParent.transform.position;
 			pos.z = pos.z + 0.15f;
 			pos.y = pos.y + 0.235f;
-			GameObject tempChamber = Instantiate (goldChamber, pos, chamberParent.transform.rotation) as GameObject;
+			GameObject tempChamber = Instantiate (goldChamber, pos, chamberParent.transform.rotation);
 
 			tempObject.transform.parent = gunParentAttached;
 			tempChamber.transform.parent = chamberParentAttached;
@@ -65,11 +65,11 @@ public class gunSpeed : MonoBehaviour {
 			gunParentRenderer.enabled  = false;
 			chamberParentRenderer.enabled = false;
 
-			GameObject tempObject = Instantiate (silverGun, gunParent.transform.position, gunParent.transform.rotation) as GameObject;
+			GameObject tempObject = Instantiate (silverGun, gunParent.transform.position, gunParent.transform.rotation);
 			Vector3 pos = chamberParent.transform.position;
 			pos.z = pos.z + 0.15f;
 			pos.y = pos.y + 0.235f;
-			GameObject tempChamber = Instantiate (silverChamber, pos, chamberParent.transform.rotation) as GameObject;
+			GameObject tempChamber = Instantiate (silverChamber, pos, chamberParent.transform.rotation);
 
 			tempObject.transform.parent = gunParentAttached;
 			tempChamber.transform.parent = chamberParentAttached;
@@ -82,11 +82,11 @@ public class gunSpeed : MonoBehaviour {
 			gunParentRenderer.enabled  = false;
 			chamberParentRenderer.enabled = false;
 			
-			GameObject tempObject = Instantiate (bronzeGun, gunParent.transform.position, gunParent.transform.rotation) as GameObject;
+			GameObject tempObject = Instantiate (bronzeGun, gunParent.transform.position, gunParent.transform.rotation);
 			Vector3 pos = chamberParent.transform.position;
 			pos.z = pos.z + 0.15f;
 			pos.y = pos.y + 0.235f;
-			GameObject tempChamber = Instantiate (bronzeChamber, pos, chamberParent.transform.rotation) as GameObject;
+			GameObject tempChamber = Instantiate (bronzeChamber, pos, chamberParent.transform.rotation);
 
 			tempObject.transform.parent = gunParentAttached;
 			tempChamber.transform.parent = chamberParentAttached;
