@@ -80,10 +80,10 @@ static class Program
 		var menu = GameObject.Find ("menuGUI_home").GetComponent<menuControlsMain_home> ();
 		menu.goToMenu ("playMenu");
 		var touch = GameObject.Find ("touch").GetComponent<SwipeDetector> ();
-		touch.Swipe (new Vector2 (200, 300), new Vector2 (200, 700), 0.2f);
+		touch.Swipe (new Vector2 (200, 300), new Vector2 (200, 700));
 		Engine.Frames (40);
 		Say ("swiped the stage barrel up: stage " + menu.stageSelect);
-		touch.Swipe (new Vector2 (200, 700), new Vector2 (200, 300), 0.2f);
+		touch.Swipe (new Vector2 (200, 700), new Vector2 (200, 300));
 		Engine.Frames (40);
 		menu.switchStageBarrel ();
 		Say ("swiped it back down: stage " + menu.stageSelect);

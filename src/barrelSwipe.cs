@@ -69,7 +69,6 @@ public class barrelSwipe : MonoBehaviour {
 	}
 	
 	void OnSwipe(SwipeInfo sw) {
-		float swipeSpeed = sw.speed; //float
 	    Vector2 dir = sw.direction; //Vector2
 		// Swipe start as a percent of screen width. For example, x = 500 on a 1000-pixel screen
 		// gives 50, which is right of the 44 line. A start at exactly 44 turns neither wheel.
@@ -106,7 +105,6 @@ public class barrelSwipe : MonoBehaviour {
 	}
 
 	void OnSwipe2(SwipeInfo sw) {
-		float swipeSpeed = sw.speed; //float
 	    Vector2 dir = sw.direction; //Vector2
 		float startSwipe = (sw.startPoint.x / Screen.width)*100;
 		if (startSwipe < 44) {

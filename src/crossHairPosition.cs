@@ -77,8 +77,7 @@ public class crossHairPosition : MonoBehaviour
     void Update()
     {
         Vector3 start = transform.position;
-        float end = transform.position.z + 1;
-        Vector3 end2 = new Vector3(transform.position.x, transform.position.y, end);
+        Vector3 end = new Vector3(transform.position.x, transform.position.y, transform.position.z + 1);
 
         //for capsule cast
 
@@ -90,7 +89,7 @@ public class crossHairPosition : MonoBehaviour
             RaycastHit raycast;
             // Sweeps a capsule of radius targetDetectorWidth, one unit long in world z, 20 units
             // forward. It catches targets that the thin ray below would miss.
-            if (Physics.CapsuleCast(start, end2, targetDetectorWidth, transform.forward, out raycast, 20, raycastLayer))
+            if (Physics.CapsuleCast(start, end, targetDetectorWidth, transform.forward, out raycast, 20, raycastLayer))
 
             //Raycast needed for distance tracking; for what if ray cast overlaps an exploding tin?
             {

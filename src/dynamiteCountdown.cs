@@ -14,8 +14,7 @@ public class dynamiteCountdown : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		float tempFloat = countDownSpeed/animationLength;
-		dynamiteAnim.SetFloat ("countdownSpeed", tempFloat);
+		dynamiteAnim.SetFloat ("countdownSpeed", countDownSpeed/animationLength);
 
 		audio = GetComponent<AudioSource>();
 	}

@@ -221,12 +221,11 @@ public class fenceCollision : MonoBehaviour
         // factor of 8.
         expPow = expPow * slowMoComp;
 
-        Vector3 explodePos = pos;
         // Get nearby objects
 
 
 
-        Collider[] hitColliders = Physics.OverlapSphere(explodePos, explodeRadius);
+        Collider[] hitColliders = Physics.OverlapSphere(pos, explodeRadius);
 
         foreach (Collider col in hitColliders)
         {
@@ -234,7 +233,7 @@ public class fenceCollision : MonoBehaviour
             // Only colliders with a Rigidbody are pushed. Several colliders on one body each add
             // force. Lift comes from explodeUpwards, which is 0 unless set.
             if (col && col.GetComponent<Rigidbody>())
-                col.GetComponent<Rigidbody>().AddExplosionForce(expPow, explodePos, explodeRadius, explodeUpwards);
+                col.GetComponent<Rigidbody>().AddExplosionForce(expPow, pos, explodeRadius, explodeUpwards);
         }
     }
 }

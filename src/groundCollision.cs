@@ -152,9 +152,8 @@ public class groundCollision : MonoBehaviour
         // Every ground explosion shakes the camera with the same fixed settings.
         camShake.explosionShake(0.5f, 0.2f, 100, 50);
 
-        Vector3 explodePos = pos;
         // Get nearby objects
-        Collider[] hitColliders = Physics.OverlapSphere(explodePos, explodeRadius);
+        Collider[] hitColliders = Physics.OverlapSphere(pos, explodeRadius);
 
         foreach (Collider col in hitColliders)
         {
@@ -162,7 +161,7 @@ public class groundCollision : MonoBehaviour
             // The search uses explodeRadius but falloff uses canExplodeRadius. With the defaults,
             // objects are found within 0.2 and force fades out to 1.0.
             if (col && col.GetComponent<Rigidbody>())
-                col.GetComponent<Rigidbody>().AddExplosionForce(expPow, explodePos, canExplodeRadius, explodeUpwards);
+                col.GetComponent<Rigidbody>().AddExplosionForce(expPow, pos, canExplodeRadius, explodeUpwards);
         }
     }
 }

@@ -304,8 +304,7 @@ public class menuControlsMain_home : MonoBehaviour {
 	public void levelOutAction () {
 		if(loadNextLevel){
 			if(lManager.levelNumber==12){
-				int tempStageNum = lManager.stageNumber + 1;
-				Application.LoadLevel("stage"+tempStageNum+"_"+1);
+				Application.LoadLevel("stage"+(lManager.stageNumber + 1)+"_"+1);
 			}
 			else {
 				Application.LoadLevel("stage"+ lManager.stageNumber +"_" + (lManager.levelNumber + 1));

@@ -40,7 +40,6 @@ public class menuSoundManager : MonoBehaviour
 
 	void Start ()
 	{
-		AudioSource[] audios = GetComponents<AudioSource>();
 	}
 
 	public void stage01music () {

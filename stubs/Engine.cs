@@ -150,7 +150,6 @@ namespace UnityEngine
 		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
 		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
 		public T GetComponent<T> () { return gameObject.GetComponent<T> (); }
-		public T[] GetComponents<T> () { return gameObject.GetComponents<T> (); }
 		public void SendMessage (string methodName, object value = null) { gameObject.SendMessage (methodName, value); }
 
 		/// <summary>Gives a clone its own copy of mutable state.</summary>

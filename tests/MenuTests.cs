@@ -106,23 +106,23 @@ public class MenuTests
 			barrel = World.Add<barrelSwipe> ("stageBarrel");
 			touch = barrel.gestures = new GameObject ("touch").AddComponent<SwipeDetector> ();
 		});
-		touch.Swipe (new Vector2 (100, 200), new Vector2 (100, 600), 0.2f);
-		touch.Swipe (new Vector2 (100, 200), new Vector2 (100, 600), 0.2f);
+		touch.Swipe (new Vector2 (100, 200), new Vector2 (100, 600));
+		touch.Swipe (new Vector2 (100, 200), new Vector2 (100, 600));
 		Assert.Equal (2, Menu.stageSelect);
 		Assert.Equal (2, barrel.stageBarrelAnim.GetInteger ("stageBarrel"));
 		Assert.Equal (2, MenuAnim.GetInteger ("stageSwitch"));
 		Engine.Frames (30);
 		Assert.Equal (320f, barrel.levelWheel.eulerAngles.z, 1);
 
-		touch.Swipe (new Vector2 (100, 200), new Vector2 (100, 600), 0.2f);
+		touch.Swipe (new Vector2 (100, 200), new Vector2 (100, 600));
 		Engine.Frames (30);
-		touch.Swipe (new Vector2 (100, 200), new Vector2 (100, 600), 0.2f);
+		touch.Swipe (new Vector2 (100, 200), new Vector2 (100, 600));
 		Assert.Equal (1, Menu.stageSelect);
 		Engine.Frames (30);
-		touch.Swipe (new Vector2 (100, 600), new Vector2 (100, 200), 0.2f);
+		touch.Swipe (new Vector2 (100, 600), new Vector2 (100, 200));
 		Assert.Equal (3, Menu.stageSelect);
 
-		touch.Swipe (new Vector2 (1500, 600), new Vector2 (1500, 200), 0.2f);
+		touch.Swipe (new Vector2 (1500, 600), new Vector2 (1500, 200));
 		Engine.Frames (30);
 		Assert.Equal (3, Menu.stageSelect);
 		Assert.Equal (30f, barrel.stageWheel.eulerAngles.z, 1);
