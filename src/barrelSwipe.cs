@@ -81,9 +81,9 @@ public class barrelSwipe : MonoBehaviour {
 				print("direction is up");
 				// eulerAngles.z lies in 0..360, so the target can go below zero, for example 10 -
 				// 30 = -20.
-				float currentValue = stageWheel.rotation.eulerAngles.z;
-				float myValue = currentValue - barrelRotationAngle;
-				stageWheel.DORotate(new Vector3(0f, 0f, myValue), 0.45f)
+				float currentAngle = stageWheel.rotation.eulerAngles.z;
+				float targetAngle = currentAngle - barrelRotationAngle;
+				stageWheel.DORotate(new Vector3(0f, 0f, targetAngle), 0.45f)
 					.SetEase(Ease.InOutQuad)
 					.OnComplete(otherWheelSpin);
 				otherWheelSpinning = true;
@@ -93,9 +93,9 @@ public class barrelSwipe : MonoBehaviour {
 			// A swipe with zero vertical direction matches neither branch.
 			if (dir.y < 0  && !otherWheelSpinning	) { // down swipe
 				print("direction is down");
-				float currentValue = stageWheel.rotation.eulerAngles.z;
-				float myValue = currentValue + barrelRotationAngle;
-				stageWheel.DORotate(new Vector3(0f, 0f, myValue), 0.45f)
+				float currentAngle = stageWheel.rotation.eulerAngles.z;
+				float targetAngle = currentAngle + barrelRotationAngle;
+				stageWheel.DORotate(new Vector3(0f, 0f, targetAngle), 0.45f)
 					.SetEase(Ease.InOutQuad)
 					.OnComplete(otherWheelSpin);
 				otherWheelSpinning = true;
@@ -113,9 +113,9 @@ public class barrelSwipe : MonoBehaviour {
 			// the stage value.
 			if (dir.y > 0  && !stageWheelSpinning) { //up swipe
 				print("barrel normal direction");
-				float currentValue = levelWheel.rotation.eulerAngles.z;
-				float myValue = currentValue - stageWheelRotateAngle;
-				levelWheel.DORotate(new Vector3(0f, 0f, myValue), 0.45f)
+				float currentAngle = levelWheel.rotation.eulerAngles.z;
+				float targetAngle = currentAngle - stageWheelRotateAngle;
+				levelWheel.DORotate(new Vector3(0f, 0f, targetAngle), 0.45f)
 					.SetEase(Ease.InOutQuad)
 					.OnComplete(stageWheelSpin);
 				stageWheelSpinning = true;
@@ -134,9 +134,9 @@ public class barrelSwipe : MonoBehaviour {
 
 			if (dir.y < 0 && !stageWheelSpinning ) { // down swipe
 				print("barrel opposite direction");
-				float currentValue = levelWheel.rotation.eulerAngles.z;
-				float myValue = currentValue + stageWheelRotateAngle;
-				levelWheel.DORotate(new Vector3(0f, 0f, myValue), 0.45f)
+				float currentAngle = levelWheel.rotation.eulerAngles.z;
+				float targetAngle = currentAngle + stageWheelRotateAngle;
+				levelWheel.DORotate(new Vector3(0f, 0f, targetAngle), 0.45f)
 					.SetEase(Ease.InOutQuad)
 					.OnComplete(stageWheelSpin);
 				stageWheelSpinning = true;

@@ -94,14 +94,14 @@ public class crossHairPosition : MonoBehaviour
             //Raycast needed for distance tracking; for what if ray cast overlaps an exploding tin?
             {
 
-                float tinDistance = raycast.distance;
+                float hitDistance = raycast.distance;
                 // Example: a hit at 8.5 with sightOffset 5.5 puts the centre at local z 3.
-                float zD = tinDistance - sightOffset;
+                float zD = hitDistance - sightOffset;
 
                 if (raycast.collider.tag == "tin" || raycast.collider.tag == "targetSpot" || raycast.collider.tag == "explodingTin" || raycast.collider.tag == "dynamite")
                 {
                     //move crosshair
-                    if (tinDistance > 2.0f)
+                    if (hitDistance > 2.0f)
                     {
                         // Only targets beyond 2 units move the centre. A new 0.5 s tween starts
                         // every frame that the hit lasts.
@@ -123,7 +123,7 @@ public class crossHairPosition : MonoBehaviour
         //Raycast needed for distance tracking; for what if ray cast overlaps an exploding tin?
         {
 
-            // Writes the field, unlike the local of the same name in the capsule block.
+            // Only the straight ray writes the tinDistance field; the capsule block keeps hitDistance.
             tinDistance = raycast2.distance;
 
 

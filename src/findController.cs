@@ -14,15 +14,15 @@ public class findController : MonoBehaviour {
 		}
 	}
 
-	public void firebullet(int bulletT){
-		bManager.fireBullet(bulletT);
+	public void firebullet(int bulletType){
+		bManager.fireBullet(bulletType);
 	}
 	
-	public void eFireSafetyOff(string Btype){
-		eFire.safetyCatchOff(Btype);
+	public void eFireSafetyOff(string bulletChoice){
+		eFire.safetyCatchOff(bulletChoice);
 	}
 
-	public void eFireSafetyOn(string Btype){
-		eFire.safetyCatchOn(Btype);
+	public void eFireSafetyOn(string bulletChoice){
+		eFire.safetyCatchOn(bulletChoice);
 	}
 }

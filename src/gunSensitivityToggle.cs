@@ -13,16 +13,16 @@ public class gunSensitivityToggle : MonoBehaviour {
 	}
 
 	void Start () {
-		int tempPrefs = PlayerPrefs.GetInt ("gunSetting", 2);
-		if (tempPrefs == 1) {
+		int gunSetting = PlayerPrefs.GetInt ("gunSetting", 2);
+		if (gunSetting == 1) {
 			slow.SetActive (true);
 			medium.SetActive (false);
 			fast.SetActive (false);
-		} else if (tempPrefs == 2) {
+		} else if (gunSetting == 2) {
 			slow.SetActive (false);
 			medium.SetActive (true);
 			fast.SetActive (false);
-		} else if (tempPrefs == 3) {
+		} else if (gunSetting == 3) {
 			slow.SetActive (false);
 			medium.SetActive (false);
 			fast.SetActive (true);

@@ -48,14 +48,14 @@ public class gunSpeed : MonoBehaviour {
 			gunParentRenderer.enabled  = false;
 			chamberParentRenderer.enabled = false;
 
-			GameObject tempObject  = Instantiate (goldGun, gunParent.transform.position, gunParent.transform.rotation);
+			GameObject newGun  = Instantiate (goldGun, gunParent.transform.position, gunParent.transform.rotation);
 			Vector3 pos = chamberParent.transform.position;
 			pos.z = pos.z + 0.15f;
 			pos.y = pos.y + 0.235f;
-			GameObject tempChamber = Instantiate (goldChamber, pos, chamberParent.transform.rotation);
+			GameObject newChamber = Instantiate (goldChamber, pos, chamberParent.transform.rotation);
 
-			tempObject.transform.parent = gunParentAttached;
-			tempChamber.transform.parent = chamberParentAttached;
+			newGun.transform.parent = gunParentAttached;
+			newChamber.transform.parent = chamberParentAttached;
 
 			bManager.barrelSpinSpeed = barrelSpeedGold;
 			bManager.fullReloadSpeed = reloadSpeedGold;
@@ -65,14 +65,14 @@ public class gunSpeed : MonoBehaviour {
 			gunParentRenderer.enabled  = false;
 			chamberParentRenderer.enabled = false;
 
-			GameObject tempObject = Instantiate (silverGun, gunParent.transform.position, gunParent.transform.rotation);
+			GameObject newGun = Instantiate (silverGun, gunParent.transform.position, gunParent.transform.rotation);
 			Vector3 pos = chamberParent.transform.position;
 			pos.z = pos.z + 0.15f;
 			pos.y = pos.y + 0.235f;
-			GameObject tempChamber = Instantiate (silverChamber, pos, chamberParent.transform.rotation);
+			GameObject newChamber = Instantiate (silverChamber, pos, chamberParent.transform.rotation);
 
-			tempObject.transform.parent = gunParentAttached;
-			tempChamber.transform.parent = chamberParentAttached;
+			newGun.transform.parent = gunParentAttached;
+			newChamber.transform.parent = chamberParentAttached;
 
 			bManager.barrelSpinSpeed = barrelSpeedSilver;
 			bManager.fullReloadSpeed = reloadSpeedSilver;
@@ -82,14 +82,14 @@ public class gunSpeed : MonoBehaviour {
 			gunParentRenderer.enabled  = false;
 			chamberParentRenderer.enabled = false;
 			
-			GameObject tempObject = Instantiate (bronzeGun, gunParent.transform.position, gunParent.transform.rotation);
+			GameObject newGun = Instantiate (bronzeGun, gunParent.transform.position, gunParent.transform.rotation);
 			Vector3 pos = chamberParent.transform.position;
 			pos.z = pos.z + 0.15f;
 			pos.y = pos.y + 0.235f;
-			GameObject tempChamber = Instantiate (bronzeChamber, pos, chamberParent.transform.rotation);
+			GameObject newChamber = Instantiate (bronzeChamber, pos, chamberParent.transform.rotation);
 
-			tempObject.transform.parent = gunParentAttached;
-			tempChamber.transform.parent = chamberParentAttached;
+			newGun.transform.parent = gunParentAttached;
+			newChamber.transform.parent = chamberParentAttached;
 
 			bManager.barrelSpinSpeed = barrelSpeedBronze;
 			bManager.fullReloadSpeed = reloadSpeedBronze;

@@ -252,9 +252,9 @@ public class menuControlsMain_home : MonoBehaviour {
 		loadNextLevel = true;
 		
 		if (lManager != null) {
-			string tempVal = PlayerPrefs.GetString ("stage" + lManager.stageNumber + "_" + lManager.levelNumber + "star");
+			string savedRating = PlayerPrefs.GetString ("stage" + lManager.stageNumber + "_" + lManager.levelNumber + "star");
 			
-			if (tempVal == "gold" || tempVal == "silver" || tempVal == "bronze" || tempVal == "none") //none is when max number of tries have been reached
+			if (savedRating == "gold" || savedRating == "silver" || savedRating == "bronze" || savedRating == "none") //none is when max number of tries have been reached
 			{ 
 				menuMain.SetBool ("levelOut", true); 
 			}
@@ -290,9 +290,9 @@ public class menuControlsMain_home : MonoBehaviour {
 	/// nextLevel, "none" hides the button.
 	/// </summary>
 	public void showNextLevelButton () {
-		string tempVal = PlayerPrefs.GetString ("level" + lManager.levelNumber + "StarRating" + lManager.stageNumber);
+		string savedRating = PlayerPrefs.GetString ("level" + lManager.levelNumber + "StarRating" + lManager.stageNumber);
 
-		if (tempVal == "gold" || tempVal == "silver" || tempVal == "bronze") { nextLevelButton.SetActive (true);}
+		if (savedRating == "gold" || savedRating == "silver" || savedRating == "bronze") { nextLevelButton.SetActive (true);}
 		else {nextLevelButton.SetActive (false);}
 	}
 
@@ -323,11 +323,11 @@ public class menuControlsMain_home : MonoBehaviour {
 	/// levelToLoad is kept for the later loadLevel call.
 	/// </summary>
 	public void levelLoadOutro (string LevelToLoadIn) {
-		int temp = PlayerPrefs.GetInt (LevelToLoadIn, 0);
+		int levelUnlocked = PlayerPrefs.GetInt (LevelToLoadIn, 0);
 
-		print ("level temp = " + temp);
+		print ("level temp = " + levelUnlocked);
 
-		if (temp == 1) {
+		if (levelUnlocked == 1) {
 			print ("level can be loaded"); menuMain.SetBool ("loadLevel", true); levelToLoad = LevelToLoadIn;
 			newLevelLoadImage = true; //new stage intro image
 
@@ -347,9 +347,9 @@ public class menuControlsMain_home : MonoBehaviour {
 	/// variants keep the previous ones.
 	/// </summary>
 	public void levelLoadOutro2 (string LevelToLoadIn) {
-		int temp = PlayerPrefs.GetInt (LevelToLoadIn, 0);
+		int levelUnlocked = PlayerPrefs.GetInt (LevelToLoadIn, 0);
 
-		print ("level temp = " + temp);
+		print ("level temp = " + levelUnlocked);
 
 		//set off stage select & iamges before check
 
@@ -360,7 +360,7 @@ public class menuControlsMain_home : MonoBehaviour {
 		stageImageIntro5.SetActive (false);
 		stageImageIntro6.SetActive (false);
 
-		if (temp == 1) {
+		if (levelUnlocked == 1) {
 			print ("level can be loaded"); menuMain.SetBool ("loadLevel", true); levelToLoad = LevelToLoadIn;
 			newLevelLoadImage = true; //new stage intro image
 
@@ -376,9 +376,9 @@ public class menuControlsMain_home : MonoBehaviour {
 	}
 
 	public void levelLoadOutro3 (string LevelToLoadIn) {
-		int temp = PlayerPrefs.GetInt (LevelToLoadIn, 0);
+		int levelUnlocked = PlayerPrefs.GetInt (LevelToLoadIn, 0);
 
-		if (temp == 1) {
+		if (levelUnlocked == 1) {
 			print ("level can be loaded"); menuMain.SetBool ("loadLevel", true); levelToLoad = LevelToLoadIn;
 			newLevelLoadImage = true; //new stage intro image
 
@@ -394,9 +394,9 @@ public class menuControlsMain_home : MonoBehaviour {
 	}
 
 	public void levelLoadOutro4 (string LevelToLoadIn) {
-		int temp = PlayerPrefs.GetInt (LevelToLoadIn, 0);
+		int levelUnlocked = PlayerPrefs.GetInt (LevelToLoadIn, 0);
 
-		if (temp == 1) {
+		if (levelUnlocked == 1) {
 			print ("level can be loaded"); menuMain.SetBool ("loadLevel", true); levelToLoad = LevelToLoadIn;
 			newLevelLoadImage = true; //new stage intro image
 
@@ -412,9 +412,9 @@ public class menuControlsMain_home : MonoBehaviour {
 	}
 
 	public void levelLoadOutro5 (string LevelToLoadIn) {
-		int temp = PlayerPrefs.GetInt (LevelToLoadIn, 0);
+		int levelUnlocked = PlayerPrefs.GetInt (LevelToLoadIn, 0);
 
-		if (temp == 1) {
+		if (levelUnlocked == 1) {
 			print ("level can be loaded"); menuMain.SetBool ("loadLevel", true); levelToLoad = LevelToLoadIn;
 			newLevelLoadImage = true; //new stage intro image
 
@@ -430,9 +430,9 @@ public class menuControlsMain_home : MonoBehaviour {
 	}
 
 	public void levelLoadOutro6 (string LevelToLoadIn) {
-		int temp = PlayerPrefs.GetInt (LevelToLoadIn, 0);
+		int levelUnlocked = PlayerPrefs.GetInt (LevelToLoadIn, 0);
 
-		if (temp == 1) {
+		if (levelUnlocked == 1) {
 			print ("level can be loaded"); menuMain.SetBool ("loadLevel", true); levelToLoad = LevelToLoadIn;
 			newLevelLoadImage = true; //new stage intro image
 
@@ -451,9 +451,9 @@ public class menuControlsMain_home : MonoBehaviour {
 	/// Switches the intro image even when the load is refused. On success it also hides the lock
 	/// for that stage.
 	/// </summary>
-	public void loadLevel1 (string leveltoLoad){
+	public void loadLevel1 (string levelName){
 
-		if(leveltoLoad == "stage1_1"){
+		if(levelName == "stage1_1"){
 			
 			newLevelLoadImage = true; //new stage intro image
 			stageImageIntro1.SetActive (true);
@@ -465,13 +465,13 @@ public class menuControlsMain_home : MonoBehaviour {
 			
 			// Defaults to 1, so stage 1 is playable with no saved data. Every other stage defaults
 			// to 0.
-			int temp = PlayerPrefs.GetInt (leveltoLoad, 1);
-			if(temp ==1){ menuMain.SetBool ("loadLevel", true); levelToLoad = leveltoLoad;}
+			int levelUnlocked = PlayerPrefs.GetInt (levelName, 1);
+			if(levelUnlocked ==1){ menuMain.SetBool ("loadLevel", true); levelToLoad = levelName;}
 			else
 			{ print("level 1 cannot be loaded"); }
 		}
 		
-		if(leveltoLoad == "stage2_1"){
+		if(levelName == "stage2_1"){
 			
 			newLevelLoadImage = true; //new stage intro image
 			stageImageIntro1.SetActive (false);
@@ -481,14 +481,14 @@ public class menuControlsMain_home : MonoBehaviour {
 			stageImageIntro5.SetActive (false);
 			stageImageIntro6.SetActive (false);
 			
-			int temp = PlayerPrefs.GetInt (leveltoLoad, 0);
+			int levelUnlocked = PlayerPrefs.GetInt (levelName, 0);
 			// Lock numbers run one below the stage number: lock1 covers stage 2.
-			if(temp ==1){ menuMain.SetBool ("loadLevel", true); levelToLoad = leveltoLoad; lock1.SetActive (false);}
+			if(levelUnlocked ==1){ menuMain.SetBool ("loadLevel", true); levelToLoad = levelName; lock1.SetActive (false);}
 			else
 			{ print("level 2 cannot be loaded"); }
 		}
 		
-		if(leveltoLoad == "stage3_1"){
+		if(levelName == "stage3_1"){
 			
 			newLevelLoadImage = true; //new stage intro image
 			stageImageIntro1.SetActive (false);
@@ -498,13 +498,13 @@ public class menuControlsMain_home : MonoBehaviour {
 			stageImageIntro5.SetActive (false);
 			stageImageIntro6.SetActive (false);
 			
-			int temp = PlayerPrefs.GetInt (leveltoLoad, 0);
-			if(temp ==1){ menuMain.SetBool ("loadLevel", true); levelToLoad = leveltoLoad; lock2.SetActive (false);}
+			int levelUnlocked = PlayerPrefs.GetInt (levelName, 0);
+			if(levelUnlocked ==1){ menuMain.SetBool ("loadLevel", true); levelToLoad = levelName; lock2.SetActive (false);}
 			else
 			{ print("level 3 cannot be loaded"); }
 		}
 		
-		if(leveltoLoad == "stage4_1"){
+		if(levelName == "stage4_1"){
 			
 			newLevelLoadImage = true; //new stage intro image
 			stageImageIntro1.SetActive (false);
@@ -514,13 +514,13 @@ public class menuControlsMain_home : MonoBehaviour {
 			stageImageIntro5.SetActive (false);
 			stageImageIntro6.SetActive (false);
 			
-			int temp = PlayerPrefs.GetInt (leveltoLoad, 0);
-			if(temp ==1){ menuMain.SetBool ("loadLevel", true); levelToLoad = leveltoLoad; lock3.SetActive (false);}
+			int levelUnlocked = PlayerPrefs.GetInt (levelName, 0);
+			if(levelUnlocked ==1){ menuMain.SetBool ("loadLevel", true); levelToLoad = levelName; lock3.SetActive (false);}
 			else
 			{ print("level 4 cannot be loaded"); }
 		}
 		
-		if(leveltoLoad == "stage5_1"){
+		if(levelName == "stage5_1"){
 			
 			newLevelLoadImage = true; //new stage intro image
 			stageImageIntro1.SetActive (false);
@@ -530,13 +530,13 @@ public class menuControlsMain_home : MonoBehaviour {
 			stageImageIntro5.SetActive (true);
 			stageImageIntro6.SetActive (false);
 			
-			int temp = PlayerPrefs.GetInt (leveltoLoad, 0);
-			if(temp ==1){ menuMain.SetBool ("loadLevel", true); levelToLoad = leveltoLoad; lock4.SetActive (false);}
+			int levelUnlocked = PlayerPrefs.GetInt (levelName, 0);
+			if(levelUnlocked ==1){ menuMain.SetBool ("loadLevel", true); levelToLoad = levelName; lock4.SetActive (false);}
 			else
 			{ print("level 5 cannot be loaded"); }
 		}
 		
-		if(leveltoLoad == "stage6_1"){
+		if(levelName == "stage6_1"){
 			
 			newLevelLoadImage = true; //new stage intro image
 			stageImageIntro1.SetActive (false);
@@ -546,23 +546,23 @@ public class menuControlsMain_home : MonoBehaviour {
 			stageImageIntro5.SetActive (false);
 			stageImageIntro6.SetActive (true);
 			
-			int temp = PlayerPrefs.GetInt (leveltoLoad, 0);
-			if(temp ==1){ menuMain.SetBool ("loadLevel", true); levelToLoad = leveltoLoad; lock5.SetActive (false);}
+			int levelUnlocked = PlayerPrefs.GetInt (levelName, 0);
+			if(levelUnlocked ==1){ menuMain.SetBool ("loadLevel", true); levelToLoad = levelName; lock5.SetActive (false);}
 			else
 			{ print("level 6 cannot be loaded"); }
 		}
 		
-		if(leveltoLoad == "stage7_1"){
+		if(levelName == "stage7_1"){
 			newLevelLoadImage = true; //new stage intro image
 			stageImageIntro7.SetActive (true);
 		}
 
-		if(leveltoLoad == "stage8_1"){
+		if(levelName == "stage8_1"){
 			newLevelLoadImage = true; //new stage intro image
 			stageImageIntro8.SetActive (true); 
 		}
 		
-		if(leveltoLoad == "stage9_1"){
+		if(levelName == "stage9_1"){
 			newLevelLoadImage = true; //new stage intro image
 			stageImageIntro9.SetActive (true);
 		}

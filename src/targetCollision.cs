@@ -542,7 +542,7 @@ public class targetCollision : MonoBehaviour
 
     }
 
-    void targetForcePoint(Vector3 upForce, Vector3 spForce, Vector3 cPoint)
+    void targetForcePoint(Vector3 pushForce, Vector3 spForce, Vector3 cPoint)
     {
         // Slow motion is offset by scaling force up as bullet speed drops. With BulSpeedBase 1,
         // BulSpeedCurrent 0.2 and compensate 2 this gives (1 - 0.2) * 2 = 1.6. At full speed the
@@ -551,12 +551,12 @@ public class targetCollision : MonoBehaviour
         if (speedCompensate < 1.0f)
             speedCompensate = 1.0f;
 
-        upForce = upForce * speedCompensate;
+        pushForce = pushForce * speedCompensate;
         spForce = spForce * speedCompensate;
 
         // The push is an impulse, so heavier targets move less. The torque is a velocity change,
         // so it spins regardless of mass.
-        this.GetComponent<Rigidbody>().AddForceAtPosition(upForce, cPoint, ForceMode.Impulse);
+        this.GetComponent<Rigidbody>().AddForceAtPosition(pushForce, cPoint, ForceMode.Impulse);
         this.GetComponent<Rigidbody>().AddTorque(spForce, ForceMode.VelocityChange);
     }
 

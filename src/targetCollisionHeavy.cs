@@ -571,26 +571,26 @@ void OnCollisionEnter(Collision collision){
 	} //end of collision function
 	
 	
-	void targetForcePoint(Vector3 upForce, Vector3 spForce, Vector3 cPoint){
+	void targetForcePoint(Vector3 pushForce, Vector3 spForce, Vector3 cPoint){
 		
 		// Slow-motion compensation. The factor grows as BulSpeedCurrent drops below BulSpeedBase.
 		// For example, base 1, current 0.2 and compensate 2 give (1 - 0.2) * 2 = 1.6. Anything
 		// under 1, including a zero or negative gap when not slowed, is raised to 1, so a hit is
 		// never weakened or reversed.
-		float bulSpeedDiff = (bTime.BulSpeedBase - bTime.BulSpeedCurrent) * compensate;
+		float speedCompensate = (bTime.BulSpeedBase - bTime.BulSpeedCurrent) * compensate;
 		
 		//limit speed, less than limit
-		if(bulSpeedDiff < 1){
-			bulSpeedDiff = 1;
+		if(speedCompensate < 1){
+			speedCompensate = 1;
 		}
 		
-		upForce = upForce * bulSpeedDiff;
-		spForce = spForce * bulSpeedDiff;
+		pushForce = pushForce * speedCompensate;
+		spForce = spForce * speedCompensate;
 		
 		// Impulse ignores time step and applies the push at the contact point, so off-centre hits
 		// also spin the tin. The VelocityChange torque ignores mass, so light and heavy tins spin
 		// up alike.
-		tinRigidBody.AddForceAtPosition(upForce, cPoint, ForceMode.Impulse);
+		tinRigidBody.AddForceAtPosition(pushForce, cPoint, ForceMode.Impulse);
 		tinRigidBody.AddTorque(spForce, ForceMode.VelocityChange);
 	}
 	
@@ -752,13 +752,13 @@ void OnCollisionEnter(Collision collision){
 		
 		// Same clamp as targetForcePoint but scaled by compensateExplosive. Base 1, current 0.2
 		// and the default 10 give 8.
-		float bulSpeedDiff = (bTime.BulSpeedBase - bTime.BulSpeedCurrent) * compensateExplosive;
+		float speedCompensate = (bTime.BulSpeedBase - bTime.BulSpeedCurrent) * compensateExplosive;
 		//limit speed, less than limit
-		if(bulSpeedDiff < 1){
-			bulSpeedDiff = 1;
+		if(speedCompensate < 1){
+			speedCompensate = 1;
 		}
 		
-		expPow = expPow * bulSpeedDiff;
+		expPow = expPow * speedCompensate;
 		
 		// Unity's null check means an unassigned clip is simply skipped.
 		if(explosionGood){
@@ -794,12 +794,12 @@ void OnCollisionEnter(Collision collision){
 			AudioSource.PlayClipAtPoint(explosionGood, transform.position);
 		}
 		
-		float bulSpeedDiff = (bTime.BulSpeedBase - bTime.BulSpeedCurrent) * compensateExplosive;
+		float speedCompensate = (bTime.BulSpeedBase - bTime.BulSpeedCurrent) * compensateExplosive;
 		//limit speed, less than limit
-		if(bulSpeedDiff < 1){
-			bulSpeedDiff = 1;
+		if(speedCompensate < 1){
+			speedCompensate = 1;
 		}
-		float power = explosivePower * bulSpeedDiff;
+		float power = explosivePower * speedCompensate;
 		
 		Vector3 finalPos = gameObject.transform.position;
 		// The bodies are gathered within CanExplodeRadius, but the falloff uses explosiveRadius. A
@@ -822,12 +822,12 @@ void OnCollisionEnter(Collision collision){
 		
 		Instantiate(explosionPrefab, pos, rot);
 		
-		float bulSpeedDiff = (bTime.BulSpeedBase - bTime.BulSpeedCurrent) * compensateExplosive;
+		float speedCompensate = (bTime.BulSpeedBase - bTime.BulSpeedCurrent) * compensateExplosive;
 		//limit speed, less than limit
-		if(bulSpeedDiff < 1){
-			bulSpeedDiff = 1;
+		if(speedCompensate < 1){
+			speedCompensate = 1;
 		}
-		float power = explosivePower * bulSpeedDiff;
+		float power = explosivePower * speedCompensate;
 		
 		Vector3 finalPos = gameObject.transform.position;
 		Collider[] colliders = Physics.OverlapSphere(finalPos, CanExplodeRadius);
